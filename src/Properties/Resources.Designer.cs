@@ -1,0 +1,36 @@
+namespace Weldarix.Properties
+{
+    /// <summary>
+    /// A strongly-typed resource class, for looking up the images in Resources.resx.
+    /// </summary>
+    internal class Resources
+    {
+        private static global::System.Resources.ResourceManager resourceMan;
+
+        /// <summary>
+        /// Returns the cached ResourceManager instance used by this class.
+        /// </summary>
+        internal static global::System.Resources.ResourceManager ResourceManager
+        {
+            get
+            {
+                if (resourceMan == null)
+                {
+                    resourceMan = new global::System.Resources.ResourceManager("Weldarix.Properties.Resources", typeof(Resources).Assembly);
+                }
+                return resourceMan;
+            }
+        }
+
+        /// <summary>
+        /// Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap Printbottum
+        {
+            get
+            {
+                return (global::System.Drawing.Bitmap)ResourceManager.GetObject("Printbottum");
+            }
+        }
+    }
+}

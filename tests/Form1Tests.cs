@@ -1,0 +1,55 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CefSharp.WinForms;
+using Xunit;
+
+namespace Weldarix.Tests
+{
+    public class Form1Tests : IDisposable
+    {
+        private const string PtCalculator = "Item='Calculadora'!A1%3AM43", EngCalculator = "Item='Calculator'!A1%3AM43";
+        private readonly List<string> messages = new List<string>();
+        private readonly Timer boxCloser = new Timer { Interval = 50 };
+        private readonly Form1 form = new Form1();
+
+        public Form1Tests()
+        {
+            // Under Mono a message box is a form of its own: each one is closed, and its text kept.
+            boxCloser.Tick += (sender, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
+                {
+                    messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                    box.Close();
+                }
+            };
+            boxCloser.Start();
+            form.Show();
+        }
+
+        public void Dispose()
+        {
+            boxCloser.Dispose();
+            form.Dispose();
+        }
+
+        private string Source => form.Controls.OfType<ChromiumWebBrowser>().Single().GetMainFrame().GetSourceAsync().Result;
+
+        [Fact]
+        public void Start_OpensTheWindowWithItsControls()
+        {
+            Assert.True(form.Visible);
+            Assert.Equal("Plasticos Dão Preços", form.Text);
+            Assert.NotNull(form.Icon);
+            Assert.Equal(new object[] { "PT", "ENG" }, ((ComboBox)form.Controls["comboBox1"]).Items.Cast<object>());
+            Assert.Equal("Select your language", form.Controls["label1"].Text);
+            Assert.NotNull(form.Controls["printb"].BackgroundImage);
+            Assert.Single(form.Controls.OfType<ChromiumWebBrowser>());
+        }
+    }
+}
