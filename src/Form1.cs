@@ -35,6 +35,7 @@ namespace Weldarix
             // selected.
             chromiumWebBrowser = new ChromiumWebBrowser("about:blank");
             chromiumWebBrowser.Dock = DockStyle.Fill;
+            chromiumWebBrowser.FrameLoadEnd += ChromiumWebBrowser_FrameLoadEnd;
             Controls.Add(chromiumWebBrowser);
         }
         private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
@@ -42,7 +43,6 @@ namespace Weldarix
             // The branches below compare this text exactly against "PT" and "ENG", the two items
             // added in Form1_Load.
             string selectedLanguage = comboBox1.SelectedItem.ToString();
-            string url = "";
 
             // Adjust content based on selected language
             if (selectedLanguage == "PT")
@@ -57,9 +57,6 @@ namespace Weldarix
                 string htmlContent = "<iframe width=\"1000\" height=\"1200\" frameborder=\"0\" scrolling=\"no\" src=\"https://onedrive.live.com/embed?resid=YOUR_RESOURCE_ID&authkey=YOUR_AUTH_KEY&em=2&AllowTyping=True&ActiveCell='Calculadora'!D16a1&Item='Calculator'!A1%3AM43&wdHideGridlines=True&wdInConfigurator=True&wdInConfigurator=True\"></iframe>";
                 chromiumWebBrowser.LoadHtml(htmlContent);
             }
-
-            // Load the URL
-            chromiumWebBrowser.Load(url);
 
         }
 

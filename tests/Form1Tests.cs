@@ -51,5 +51,19 @@ namespace Weldarix.Tests
             Assert.NotNull(form.Controls["printb"].BackgroundImage);
             Assert.Single(form.Controls.OfType<ChromiumWebBrowser>());
         }
+
+        [Fact]
+        public void Language_LoadsTheChosenCalculator_AndFrameLoadEndRunsAfterEachLoad()
+        {
+            var languages = (ComboBox)form.Controls["comboBox1"];
+            Assert.Contains(PtCalculator, Source);
+            Assert.Equal(new[] { "teste1" }, messages);
+
+            languages.SelectedItem = "ENG";
+            Assert.Contains(EngCalculator, Source);
+            languages.SelectedItem = "PT";
+            Assert.Contains(PtCalculator, Source);
+            Assert.Equal(new[] { "teste1", "teste1", "teste1" }, messages);
+        }
     }
 }
