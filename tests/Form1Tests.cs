@@ -65,5 +65,25 @@ namespace Weldarix.Tests
             Assert.Contains(PtCalculator, Source);
             Assert.Equal(new[] { "teste1", "teste1", "teste1" }, messages);
         }
+
+        [Fact]
+        public void Print_SavesDelivery1PdfOnTheDesktop_OrSaysWhyNot()
+        {
+            string desktop = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            string pdf = Path.Combine(desktop, "Delivery1.pdf");
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", desktop);
+            var print = (Button)form.Controls["printb"];
+
+            print.PerformClick();
+            Assert.StartsWith("Erro ao imprimir: ", messages.Last());
+            Assert.False(File.Exists(pdf));
+
+            Directory.CreateDirectory(desktop);
+            print.PerformClick();
+            Assert.Equal("PDF salvo com sucesso em: " + pdf, messages.Last());
+            var pdftotext = Process.Start(new ProcessStartInfo("pdftotext", "-raw \"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+            Assert.Contains(Source, pdftotext.StandardOutput.ReadToEnd().Replace("\n", ""));
+            Directory.Delete(desktop, true);
+        }
     }
 }
