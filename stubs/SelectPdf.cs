@@ -47,7 +47,8 @@ namespace SelectPdf
                 {
                     text.Append(" (" + line.Replace("\\", "\\\\").Replace("(", "\\(").Replace(")", "\\)") + ") Tj T*");
                 }
-                objects.Add("<< /Length " + (text.Length + 3) + " >>\nstream\n" + text + " ET\nendstream");
+                text.Append(" ET");
+                objects.Add("<< /Length " + text.Length + " >>\nstream\n" + text + "\nendstream");
                 objects.Add("<< /Type /Page /Parent 2 0 R /MediaBox [0 0 595 842] /Resources << /Font << /F1 3 0 R >> >> /Contents " + objects.Count + " 0 R >>");
                 kids.Append(objects.Count + " 0 R ");
             }
