@@ -103,8 +103,15 @@ namespace Weldarix
                 // The path is the same every time, so each print targets the same file on the
                 // desktop.
                 string filePath = Path.Combine(desktopFolder, "Delivery1.pdf");
-                // Save the PDF document
-                doc.Save(filePath);
+                // Save the PDF document, and close it to release its resources even when saving fails
+                try
+                {
+                    doc.Save(filePath);
+                }
+                finally
+                {
+                    doc.Close();
+                }
 
                 // Exibe uma mensagem de sucesso
                 MessageBox.Show("PDF salvo com sucesso em: " + filePath);

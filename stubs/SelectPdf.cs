@@ -65,5 +65,10 @@ namespace SelectPdf
             pdf.Append(xref + "trailer\n<< /Size " + (objects.Count + 1) + " /Root 1 0 R >>\nstartxref\n" + pdf.Length + "\n%%EOF\n");
             File.WriteAllBytes(filePath, Encoding.GetEncoding("ISO-8859-1").GetBytes(pdf.ToString()));
         }
+
+        // The stand-in holds no native resources, so closing has nothing to release.
+        public void Close()
+        {
+        }
     }
 }
